@@ -156,22 +156,6 @@ public class LevelSelect : MonoBehaviour
 		
 		
 		
-		// Clamps the strip's x to the range -1.265463 to 0. The clamp runs before this frame's
-		// movement, so the strip can overshoot by one frame's move until the next Update.
-		if(swipecontrol.gameObject.transform.position.x <= -1.265463f)
-		{
-			swipecontrol.gameObject.transform.position = new Vector3 (-1.265463f,swipecontrol.transform.position.y,0);
-			                                    
-		}
-		
-		
-		if(swipecontrol.transform.position.x >= 0)
-		{
-			swipecontrol.transform.position = new Vector3 (0,swipecontrol.transform.position.y,0);
-		}
-		
-		
-		
 		if( Input.touchCount > 0){
         	if( Input.GetTouch(0).phase == TouchPhase.Moved){
 				Vector2 delta = Input.GetTouch (0).deltaPosition;
@@ -186,6 +170,20 @@ public class LevelSelect : MonoBehaviour
 		// Lets the vertical axis (keys or gamepad) scroll the strip sideways in the editor or on
 		// desktop.
 		swipecontrol.gameObject.transform.Translate(Input.GetAxis("Vertical") * 5 * Time.deltaTime,0,0);
+		
+		// Clamps the strip's x to the range -1.265463 to 0. The clamp runs after this frame's
+		// movement, so the strip is never shown past either end.
+		if(swipecontrol.gameObject.transform.position.x <= -1.265463f)
+		{
+			swipecontrol.gameObject.transform.position = new Vector3 (-1.265463f,swipecontrol.transform.position.y,0);
+			                                    
+		}
+		
+		
+		if(swipecontrol.transform.position.x >= 0)
+		{
+			swipecontrol.transform.position = new Vector3 (0,swipecontrol.transform.position.y,0);
+		}
 	}
 	
 	/// <summary>
