@@ -17,7 +17,7 @@ Console.WriteLine("settings after 1.5 s: off y " + settings.off.transform.positi
 foreach (string name in new[] { "off", "off", "moref", "fb", "back" })
 {
 	Scenes.Tap(name);
-	Console.WriteLine("settings: tap on " + name + ": sound " + (settings.test ? "on" : "off") + ", texture " + (settings.off.texture == null ? "none" : settings.off.texture.name));
+	Console.WriteLine("settings: tap on " + name + ": sound " + (settings.test ? "on" : "off") + ", texture " + settings.off.texture.name);
 }
 Engine.Run(1);
 Console.WriteLine("settings after back: lsettings x " + settings.lsettings.transform.position.x + ", mtitle y " + settings.mtitle.transform.position.y + ", menu holder x " + settings.mholder.transform.position.x);
