@@ -410,7 +410,7 @@ public class Inlevelrank : MonoBehaviour
 			
 			
 			
-			IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_FAIL);
+			IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
 			IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 			
 			

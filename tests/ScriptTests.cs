@@ -135,7 +135,12 @@ public class ScriptTests
 		Assert.Equal(2, mynewmeu.LevelNum);
 		Assert.Equal(2, mynewmeu.levelstoopen);
 		Assert.Equal(2, BikeSelection.levelselected);
+		System.IO.TextWriter output = Console.Out;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		Console.SetOut(log);
 		Engine.Run(3);
+		Console.SetOut(output);
+		Assert.Contains("popup ad asked for: LEVEL_COMPLETE", log.ToString());
 		Assert.False(raceManager.active);
 		Assert.False(player.GetComponent<MotorGUI>().enabled);
 		Assert.Equal(MotorControl.score.ToString(), race.lscore.text);
