@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class GUIUtils : MonoBehaviour
 {
-	private static float zval;
-	private static float xval;
-	private static float xdashval;
-	private static float ydashval;
+	private static float heightfactor;
+	private static float aspect;
+	private static float scaledwidth;
+	private static float widthfactor;
 	public static float buttonwidth;
 	public static float buttonheight;
 	public static float pageres;
@@ -14,33 +14,33 @@ public class GUIUtils : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Stores w/h; zfun multiplies it by ydashval, so the button's width cancels out of the final
-	/// height.
+	/// Stores w/h; heightfactorfun multiplies it by widthfactor, so the button's width cancels out
+	/// of the final height.
 	/// </summary>
-	private static void xfun(float buttonwidth,float buttonheight)
+	private static void aspectfun(float buttonwidth,float buttonheight)
 	{
-		 xval=buttonwidth/buttonheight;
+		 aspect=buttonwidth/buttonheight;
 	}
 	
 	/// <summary>
 	/// Button width scaled from the 1280 reference width down to the 480 reference size (factor
 	/// 0.375).
 	/// </summary>
-	private static void xdashfun(float buttonwidth,float pageres,float minscreen)
+	private static void scaledwidthfun(float buttonwidth,float pageres,float minscreen)
 	{
-		xdashval=buttonwidth*minscreen/pageres;
+		scaledwidth=buttonwidth*minscreen/pageres;
 	}
 	/// <summary>
 	/// Works out to 1280 / button width. A zero width gives an infinite result here and a
 	/// non-finite size later.
 	/// </summary>
-	private static void ydashfun(float minscreen,float xdashval)
+	private static void widthfactorfun(float minscreen,float scaledwidth)
 	{
-		ydashval=minscreen/xdashval;
+		widthfactor=minscreen/scaledwidth;
 	}
-	private static void zfun()
+	private static void heightfactorfun()
 	{  
-		zval=xval*ydashval;
+		heightfactor=aspect*widthfactor;
 	}
 	
 	
@@ -59,20 +59,20 @@ public class GUIUtils : MonoBehaviour
 			float minscreenvalue = 480.0f;
 			float pageresvalue = 1280;
 	
-		 GUITexture cloneObject = (GUITexture)GameObject.Find(buttonName).guiTexture;
+		 GUITexture cloneObject = GameObject.Find(buttonName).guiTexture;
          float width = cloneObject.gameObject.guiTexture.pixelInset.width;
          float height = cloneObject.gameObject.guiTexture.pixelInset.height;
 		
 		
-		xfun(width,height);
-		xdashfun(width,pageresvalue,minscreenvalue);
-		ydashfun(minscreenvalue,xdashval);
-		zfun();
+		aspectfun(width,height);
+		scaledwidthfun(width,pageresvalue,minscreenvalue);
+		widthfactorfun(minscreenvalue,scaledwidth);
+		heightfactorfun();
 		
 		
 		// The inset starts at 0,0, so the texture's transform position marks its lower-left
 		// corner.
-		cloneObject.pixelInset = new Rect(0.0f,0.0f,(Screen.width/ydashval),(Screen.width/zval));
+		cloneObject.pixelInset = new Rect(0.0f,0.0f,(Screen.width/widthfactor),(Screen.width/heightfactor));
    		return cloneObject;
    
 }
