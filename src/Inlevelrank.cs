@@ -79,8 +79,8 @@ public class Inlevelrank : MonoBehaviour
 		// earlier uses the inspector reference.
 		StartCoroutine("FindPlayer");
 		
-		// -1 keeps the screen from dimming during a race.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen from dimming during a race.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 	}
 	
@@ -424,8 +424,7 @@ public class Inlevelrank : MonoBehaviour
 			fscore.gameObject.active = true;
 			ftime.gameObject.active = true;		
 			// A lost race always shows a score of 0.
-			int dummyscore = 0;
-			fscore.guiText.text =dummyscore.ToString();
+			fscore.guiText.text ="0";
 			fscore.guiText.fontSize = (int)(Screen.width * 0.02f);		
 			ftime.guiText.text = RaceUIMobileSample.time;		
 			ftime.guiText.fontSize = (int)(Screen.width * 0.02f);		

@@ -113,7 +113,7 @@ public class ScriptTests
 		Assert.Equal(150, GameObject.Find("SPEED").guiTexture.pixelInset.width);
 		Assert.False(race.Levelcomp.active || race.Levelfail.active);
 		Assert.False(race.lscore.gameObject.active || race.ltime.gameObject.active || race.fscore.gameObject.active || race.ftime.gameObject.active);
-		Assert.Equal(-1, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		GameObject player = race.player;
 		race.player = null;
 		Engine.Run(3);
